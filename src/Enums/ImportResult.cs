@@ -1,0 +1,10 @@
+namespace WindowsFirewallControl.Enums
+{
+    public enum ImportResult
+    {
+        CompleteDone,
+        PartialDone,
+        Error,
+        CommunicationError
+    }
+}

@@ -1,0 +1,10 @@
+namespace WindowsFirewallControl.Enums
+{
+    public enum InboundMode
+    {
+        Allow,
+        AllowAll,
+        Block,
+        BlockAll
+    }
+}

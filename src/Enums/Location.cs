@@ -1,0 +1,13 @@
+namespace WindowsFirewallControl.Enums
+{
+    public enum Location : int
+    {
+        All,
+        Domain,
+        Private,
+        DomainPrivate,
+        Public,
+        DomainPublic,
+        PrivatePublic
+    }
+}

@@ -1,0 +1,10 @@
+namespace WindowsFirewallControl.Enums
+{
+    public enum Log
+    {
+        All,
+        Allowed,
+        Blocked,
+        None
+    }
+}

@@ -1,0 +1,10 @@
+namespace WindowsFirewallControl.Enums
+{
+    public enum NotificationLevel
+    {
+        Disabled,
+        Low,
+        Medium,
+        High
+    }
+}

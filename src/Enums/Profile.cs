@@ -1,0 +1,11 @@
+namespace WindowsFirewallControl.Enums
+{
+    public enum Profile
+    {
+        High,
+        Medium,
+        Low,
+        Disabled,
+        NotSet
+    }
+}

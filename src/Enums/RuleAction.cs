@@ -1,0 +1,8 @@
+namespace WindowsFirewallControl.Enums
+{
+    public enum RuleAction
+    {
+        Allow,
+        Block
+    }
+}

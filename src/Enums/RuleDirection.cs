@@ -1,0 +1,9 @@
+namespace WindowsFirewallControl.Enums
+{
+    public enum RuleDirection
+    {
+        Out,
+        In,
+        BothWays
+    }
+}

@@ -1,0 +1,8 @@
+namespace WindowsFirewallControl.Enums
+{
+    public enum RuleEnabled
+    {
+        Yes,
+        No
+    }
+}

@@ -1,0 +1,10 @@
+namespace WindowsFirewallControl.Enums
+{
+    public enum SecureRulesMode
+    {
+        Delete,
+        Disable,
+        DeleteExcept,
+        DisableExcept
+    }
+}

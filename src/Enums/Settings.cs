@@ -1,0 +1,32 @@
+namespace WindowsFirewallControl.Enums
+{
+    enum Settings
+    {
+        AutoUpdate,
+        Direction,
+        LastDay,
+        Location,
+        HighFilteringCustomInbound,
+        HighFilteringCustomOutbound,
+        InstallModeActive,
+        InstallModeProfile,
+        InstallModeTimeout,
+        NotificationBehavior,
+        NotificationExceptions,
+        NotificationLevel,
+        NotificationSound,
+        NotificationSoundFile,
+        NotificationTimeout,
+        NotificationTopMost,
+        ProxyAddress,
+        ProxyEnabled,
+        ProxyPassword,
+        ProxyUsername,
+        SafeMode,
+        SecureBoot,
+        SecureRules2,
+        SecureRulesMode,
+        SecureGroups,
+        TemporaryExpiration
+    }
+}

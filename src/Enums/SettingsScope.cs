@@ -1,0 +1,8 @@
+namespace WindowsFirewallControl.Enums
+{
+    public enum SettingsScope
+    {
+        User,
+        Global
+    }
+}
