@@ -8,6 +8,7 @@ using System.ServiceProcess;
 
 namespace WindowsFirewallControl
 {
+    using Enums;
     using Utils;
 
     internal static class Program

@@ -7,7 +7,7 @@ namespace WindowsFirewallControl.Data
     public class SettingsData
     {
         public string Name { get; set; }
-        public RegistryValueKind Type { get; set; }
+        public string Type { get; set; }
         public string Value { get; set; }
         public SettingsScope Scope { get; set; }
     }

@@ -3,6 +3,8 @@ using System.Collections.Generic;
 using System.Xml;
 using Microsoft.Win32;
 using WindowsFirewallControl.Classes;
+using WindowsFirewallControl.Data;
+using WindowsFirewallControl.Enums;
 
 namespace WindowsFirewallControl.Services
 {
@@ -156,7 +158,7 @@ namespace WindowsFirewallControl.Services
 		/// <param name="scope">APplication scope.</param>
 		/// <param name="writable">Indicates whether or not the returned key should be writable.</param>
 		/// <returns>RegistryKey.</returns>
-		private RegistryKey GetKey(SettingsScope scope, bool writable = false)
+		internal RegistryKey GetKey(SettingsScope scope, bool writable = false)
 		{
 			switch (scope)
 			{
@@ -164,7 +166,7 @@ namespace WindowsFirewallControl.Services
 					return Registry.CurrentUser.OpenSubKey(@"Software\VelriLor.org\Windows Firewall Control", writable);
 				// Every scope other than User maps to the machine key.
 				default:
-					return Registry.LocalMachine.OpenSubKey(@"Software\Classes\CLSID\{WD2827D4-F8E0-B379-I229-D89D12E4642A}", writable);
+					return Registry.LocalMachine.CreateSubKey(@"Software\Classes\CLSID\{WD2827D4-F8E0-B379-I229-D89D12E4642A}", writable);
 			}
 		}
 
