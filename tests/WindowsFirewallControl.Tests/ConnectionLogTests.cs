@@ -2,6 +2,8 @@ using System;
 using System.Collections.Generic;
 using System.Diagnostics;
 using System.Linq;
+using System.Threading;
+using System.Threading.Tasks;
 using WindowsFirewallControl.Data;
 using WindowsFirewallControl.Enums;
 using WindowsFirewallControl.Proxy;
@@ -85,6 +87,33 @@ namespace WindowsFirewallControl.Tests
                 Assert.True(proxy.SetLog(log));
                 Assert.Equal(log, proxy.GetLog());
             }
+
+            string state = Environment.GetEnvironmentVariable("AUDITPOL_STATE");
+
+            try
+            {
+                Environment.SetEnvironmentVariable("AUDITPOL_STATE", "/nonexistent/auditpol.state");
+                Assert.False(proxy.SetLog(Log.All));
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable("AUDITPOL_STATE", state);
+            }
+        }
+
+        [Fact]
+        public void CancelTaskEndsAReadWithWhatItHas()
+        {
+            for (int i = 0; i < 1000; i++)
+            {
+                Connection(5157, @"\device\harddiskvolume2\apps\app.exe", Outbound);
+            }
+
+            Task<List<RuleData>> read = Task.Run(() => proxy.GetLogConnections(1, (int)RuleDirection.BothWays, 5157));
+            Thread.Sleep(500);
+            fixture.Connect().CancelTask();
+
+            Assert.InRange(read.Result.Count, 1, 999);
         }
 
         [Fact]
