@@ -9,7 +9,7 @@ using WindowsFirewallControl.Logger;
 namespace WindowsFirewallControl.Services
 {
 	/// <summary>
-	/// Provides the names used for profile rules and rule groups.
+	/// Provides the names used for profile rules and rule groups, and sets and reads the profile.
 	/// </summary>
 	internal class ProfilesService
 	{
