@@ -47,7 +47,11 @@ namespace WindowsFirewallControl.Classes
         /// </summary>
         internal static NET_FW_PROFILE_TYPE2_ CurrentProfileType
         {
-            get { return ProfileTypes.First(t => (Policy.CurrentProfileTypes & (int)t) != 0); }
+            get
+            {
+                int current = Policy.CurrentProfileTypes;
+                return ProfileTypes.First(t => (current & (int)t) != 0);
+            }
         }
 
         /// <summary>
