@@ -27,7 +27,8 @@ namespace WindowsFirewallControl.Services
                 if (aes != null)
                 {
                     aes.Key = derive.GetBytes(32);
-                    aes.IV = derive.GetBytes(16);
+                    // A new random IV for each value, kept in front of it, so that equal texts differ.
+                    aes.GenerateIV();
 
                     using (MemoryStream ms = new MemoryStream())
                     {
@@ -37,7 +38,7 @@ namespace WindowsFirewallControl.Services
                             cs.Close();
                         }
 
-                        clearText = Convert.ToBase64String(ms.ToArray());
+                        clearText = Convert.ToBase64String(aes.IV) + ":" + Convert.ToBase64String(ms.ToArray());
                     }
                 }
             }
@@ -53,7 +54,9 @@ namespace WindowsFirewallControl.Services
             }
 
             cipherText = cipherText.Replace(" ", "+");
-            byte[] inputBuffer = Convert.FromBase64String(cipherText);
+            // A value written before the IV was kept with it has no IV part and takes the derived one.
+            string[] parts = cipherText.Split(':');
+            byte[] inputBuffer = Convert.FromBase64String(parts[parts.Length - 1]);
 
             using (Aes aes = Aes.Create())
             {
@@ -62,7 +65,7 @@ namespace WindowsFirewallControl.Services
                 if (aes != null)
                 {
                     aes.Key = derive.GetBytes(32);
-                    aes.IV = derive.GetBytes(16);
+                    aes.IV = parts.Length > 1 ? Convert.FromBase64String(parts[0]) : derive.GetBytes(16);
 
                     using (MemoryStream ms = new MemoryStream())
                     {

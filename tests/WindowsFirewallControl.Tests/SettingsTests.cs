@@ -108,7 +108,15 @@ namespace WindowsFirewallControl.Tests
             Assert.Equal("user", proxyData.Username);
             Assert.Equal("secret", proxyData.Password);
             string stored = new UserSettingsService().GetSettings(SettingsScope.Global).Single(s => s.Name == "ProxyPassword").Value;
-            Assert.Equal(EncryptionService.Encrypt("secret"), stored);
+            Assert.NotEqual("secret", stored);
+
+            // The same password stored again is a different value.
+            proxy.SetProxyConfig(new ProxyData { InUse = true, Address = "proxy:8080", Username = "user", Password = "secret" });
+            Assert.NotEqual(stored, new UserSettingsService().GetSettings(SettingsScope.Global).Single(s => s.Name == "ProxyPassword").Value);
+
+            // A value stored before the IV was kept with it still reads.
+            proxy.ImportUserSettings(new List<SettingsData> { new SettingsData { Name = "ProxyPassword", Value = "HL5DW6khcqRNTshKDFHS4w==", Type = "String", Scope = SettingsScope.Global } });
+            Assert.Equal("secret", proxy.GetProxyConfig().Password);
         }
 
         [Fact]
