@@ -372,13 +372,14 @@ namespace WindowsFirewallControl.Proxy
         public bool ImportUserSettings(List<SettingsData> settings)
         {
             var service = new UserSettingsService();
+            bool written = true;
 
             foreach (SettingsScope scope in new[] { SettingsScope.User, SettingsScope.Global })
             {
-                service.WriteSettings(settings.Where(s => s.Scope == scope).ToList(), scope);
+                written &= service.WriteSettings(settings.Where(s => s.Scope == scope).ToList(), scope);
             }
 
-            return true;
+            return written;
         }
 
         public bool ResetUserSettings()

@@ -96,6 +96,8 @@ namespace WindowsFirewallControl.Services
 		/// <param name="settings">Application settings.</param>
 		internal bool WriteSettings(List<SettingsData> settings, SettingsScope scope)
 		{
+			bool written = true;
+
 			using (var key = GetKey(scope, true))
 			{
 				if (key != null)
@@ -105,18 +107,19 @@ namespace WindowsFirewallControl.Services
 						try
 						{
 							// Type must be a RegistryValueKind name such as "String" or "DWord". A
-							// setting that fails is skipped silently, so true does not mean every
-							// value was written.
+							// setting that fails is skipped, the others are still written, and
+							// false is returned.
 							key.SetValue(setting.Name, setting.Value, (RegistryValueKind)Enum.Parse(typeof(RegistryValueKind), setting.Type));
 						}
 						catch
 						{
+							written = false;
 						}
 					}
 				}
 			}
 
-			return true;
+			return written;
 		}
 
 		/// <summary>
@@ -163,7 +166,7 @@ namespace WindowsFirewallControl.Services
 			switch (scope)
 			{
 				case SettingsScope.User:
-					return Registry.CurrentUser.OpenSubKey(@"Software\VelriLor.org\Windows Firewall Control", writable);
+					return Registry.CurrentUser.CreateSubKey(@"Software\VelriLor.org\Windows Firewall Control", writable);
 				// Every scope other than User maps to the machine key.
 				default:
 					return Registry.LocalMachine.CreateSubKey(@"Software\Classes\CLSID\{WD2827D4-F8E0-B379-I229-D89D12E4642A}", writable);
