@@ -32,10 +32,10 @@ namespace WindowsFirewallControl
             {
                 // https://docs.microsoft.com/en-us/dotnet/framework/app-domains/how-to-load-assemblies-into-an-application-domain
                 // https://docs.microsoft.com/en-us/dotnet/standard/assembly/resolve-loads
-                AssemblyName assemblyNameResolver = new AssemblyName(args.Name);
+                AssemblyName assemblyName = new AssemblyName(args.Name);
                 // The requested version and culture are ignored, so any file whose simple name
                 // matches is loaded.
-                string dependentAssembly = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, assemblyNameResolver.Name + ".dll");
+                string dependentAssembly = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, assemblyName.Name + ".dll");
 
                 if (File.Exists(dependentAssembly))
                 {
