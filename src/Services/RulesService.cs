@@ -69,9 +69,7 @@ namespace WindowsFirewallControl.Services
 			if (input == "System")
 				return "NT Kernel & System";
 
-			var name = GetFileName(input);
-
-			return name;
+			return GetFileName(input);
 		}
 
 		private static string GetDriveLetter(string longPath)

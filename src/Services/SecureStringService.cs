@@ -53,10 +53,9 @@ namespace WindowsFirewallControl.Services
 		/// <returns>The secure string.</returns>
 		internal static SecureString StringToSecureString(string input)
 		{
-			var input_array = input.ToCharArray();
 			var secure_string = new SecureString();
 
-			foreach (var s in input_array)
+			foreach (var s in input.ToCharArray())
 				secure_string.AppendChar(s);
 			
 			return secure_string;
