@@ -177,9 +177,11 @@ namespace WindowsFirewallControl.Classes
 
             if (root == CompleteRoot)
             {
-                foreach (INetFwRule rule in Policy.Rules.Cast<INetFwRule>().ToList())
+                INetFwRules existing = Policy.Rules;
+
+                foreach (INetFwRule rule in existing.Cast<INetFwRule>().ToList())
                 {
-                    Policy.Rules.Remove(rule.Name);
+                    existing.Remove(rule.Name);
                 }
             }
 
